@@ -43,9 +43,7 @@ namespace Cooking
 
             string sceneFile = Path.GetFileName(inPath);  // Example: BasicScene.unity OR BasicScene_naked.unity
             string sceneFileNoSuffix = Path.GetFileNameWithoutExtension(sceneFile); // Example: BasicScene OR BasicScene_naked
-            // Replace swaps every occurrence of the bare name in the file name, so a name that
-            // also appears in the extension would be altered there too.
-            string cookedFile = sceneFile.Replace(sceneFileNoSuffix, sceneFileNoSuffix + k_CookedSuffix);   // Example: BasicScene_cooked.unity OR BasicScene_naked_cooked.unity
+            string cookedFile = sceneFileNoSuffix + k_CookedSuffix + Path.GetExtension(sceneFile);   // Example: BasicScene_cooked.unity OR BasicScene_naked_cooked.unity
 
             return cookedPath + Path.AltDirectorySeparatorChar + cookedFile;
         }
@@ -68,9 +66,11 @@ namespace Cooking
             string uncookedPath = Path.GetDirectoryName(inPath).Replace(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar)
                 .Replace(k_CookedDirectory, k_UncookedDirectory);
 
-            // Strips every "_cooked" in the file name, not only the trailing one, so
-            // "A_cooked_cooked.unity" becomes "A.unity" and does not round-trip.
-            string uncookedFile = Path.GetFileName(inPath).Replace(k_CookedSuffix, string.Empty);
+            // Strips only the trailing "_cooked" of the bare name.
+            string sceneFileNoSuffix = Path.GetFileNameWithoutExtension(inPath);
+            if (sceneFileNoSuffix.EndsWith(k_CookedSuffix))
+                sceneFileNoSuffix = sceneFileNoSuffix.Substring(0, sceneFileNoSuffix.Length - k_CookedSuffix.Length);
+            string uncookedFile = sceneFileNoSuffix + Path.GetExtension(inPath);
             return uncookedPath + Path.AltDirectorySeparatorChar + uncookedFile;
         }
 
